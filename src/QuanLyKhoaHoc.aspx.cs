@@ -209,7 +209,7 @@ namespace BigSchool
             dlChuDe.DataValueField = "ChuDe";
             dlChuDe.DataTextField = "ChuDe";
             dlChuDe.DataBind();
-            dlChuDe.Items.Insert(0, new ListItem("--Chọn chủ đề--"));
+            dlChuDe.Items.Insert(0, new ListItem("--Chọn chủ đề--", ""));
             dlChuDe.SelectedIndex = 0;
         }
         private void LoadDiaDiem()
@@ -219,17 +219,17 @@ namespace BigSchool
             dlDiaDiem.DataValueField = "DiaDiem";
             dlDiaDiem.DataTextField = "DiaDiem";
             dlDiaDiem.DataBind();
-            dlDiaDiem.Items.Insert(0, new ListItem("--Chọn địa điểm--"));
+            dlDiaDiem.Items.Insert(0, new ListItem("--Chọn địa điểm--", ""));
             dlDiaDiem.SelectedIndex = 0;
         }
         private void LoadGiangVien()
         {
-            var nhacc = _db.tblKhoaHocs.Join(_db.tblGiangViens, x => x.IDGiangVien, p => p.ID, (x, p) => x).OrderBy(x => x.ChuDe).Distinct();
+            var nhacc = _db.tblKhoaHocs.Join(_db.tblGiangViens, x => x.IDGiangVien, p => p.ID, (x, p) => p).OrderBy(x => x.HoTen).Distinct();
             dlGiangVienLoc.DataSource = nhacc;
             dlGiangVienLoc.DataValueField = "HoTen";
             dlGiangVienLoc.DataTextField = "HoTen";
             dlGiangVienLoc.DataBind();
-            dlGiangVienLoc.Items.Insert(0, new ListItem("--Chọn giảng viên--"));
+            dlGiangVienLoc.Items.Insert(0, new ListItem("--Chọn giảng viên--", ""));
             dlGiangVienLoc.SelectedIndex = 0;
         }
         private string CheckXoa(string id)

@@ -11,6 +11,7 @@ namespace BigSchool
         BigSchoolDBDataContext _db = new BigSchoolDBDataContext();
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (IsPostBack) return;
             LoadGiangVienLoc();
             LoadGiangVien();
         }
@@ -26,7 +27,7 @@ namespace BigSchool
         {
             var dsLop = _db.tblGiangViens.OrderBy(x => x.HoTen).Distinct().ToList();
             dlGiangVien.DataSource = dsLop;
-            dlGiangVien.DataValueField = "ID";
+            dlGiangVien.DataValueField = "HoTen";
             dlGiangVien.DataTextField = "HoTen";
             dlGiangVien.DataBind();
         }

@@ -11,6 +11,7 @@ namespace BigSchool
         BigSchoolDBDataContext _db = new BigSchoolDBDataContext();
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (IsPostBack) return;
             LoadDK();
             LoadTD();
         }
