@@ -77,7 +77,24 @@ namespace BigSchool
         }
         protected void btnGui_Click(object sender, EventArgs e)
         {
-          
+            var email = txtEmail.Text.Trim();
+            var item = db.tblTaiKhoans
+                .Where(p => db.tblGiangViens.Any(x => x.ID == p.IDNguoiDung && x.Email == email) || db.tblHocViens.Any(x => x.ID == p.IDNguoiDung && x.Email == email)).FirstOrDefault();
+            if (item == null)
+            {
+                gstGetMess("Không có tài khoản nào dùng email này", "");
+                return;
+            }
+            var mk = RandomString(8);
+            item.MatKhau = ConvertMD5(mk);
+            db.SubmitChanges();
+            // Mono's SmtpClient does not read the delivery method and pickup folder from Web.config itself.
+            var smtp = (System.Net.Configuration.SmtpSection)System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            var client = new System.Net.Mail.SmtpClient();
+            client.DeliveryMethod = smtp.DeliveryMethod;
+            client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
+            client.Send(smtp.From, email, subject, "Tài khoản: " + item.TaiKhoan + "\nMật khẩu mới: " + mk);
+            gstGetMess("Mật khẩu mới đã được gửi tới email của bạn", "");
         }
         public string ConvertMD5(string originalPassword)
         {
