@@ -31,6 +31,7 @@ http {
 }
 CONF
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$run"' EXIT
+trap exit INT TERM
 fastcgi-mono-server4 --applications=/:"$here/src" --socket=tcp:127.0.0.1:$fport &
 nginx -c "$run/nginx.conf" -p "$run" &
 echo "BigSchool: http://127.0.0.1:$port/loginadmin.aspx"
