@@ -83,6 +83,10 @@ namespace BigSchool
             {
                 mess += "- Nhập ngày sinh. <br/>";
             }
+            else if (!DateTime.TryParse(GetNgayThang(txtNgaySinh.Text), out _))
+            {
+                mess += "- Ngày sinh theo dạng dd/MM/yyyy, từ năm 1900. <br/>";
+            }
             if (dlGioiTinh.SelectedValue == "")
             {
                 mess += "- Nhập giới tính. <br/>";
@@ -185,6 +189,7 @@ namespace BigSchool
             txtDiaChi.Text = "";
             txtDienThoai.Text = "";
             txtEmail.Text = "";         
+            txtMaGiangVien.Text = "";
             LoadGiangVienLoc();
             hdID.Value = "";
             Search(1);
@@ -242,7 +247,7 @@ namespace BigSchool
                 string check = CheckXoa(id);
                 if (check =="")
                 {
-                    _db.tblGiangViens.DeleteOnSubmit(tt);
+                    if (tt != null) _db.tblGiangViens.DeleteOnSubmit(tt);
                     _db.SubmitChanges();
                     GstGetMess("Xóa thành công.", "");
                     btnNhapMoi_Click(sender, e);
@@ -260,7 +265,7 @@ namespace BigSchool
         private void Search(int page)
         {
             var idLoc = GetDrop(dlGiangVienLoc);
-            var lstSP = _db.tblGiangViens.Where(x => idLoc == Guid.Empty || x.ID == idLoc).ToList();
+            var lstSP = _db.tblGiangViens.Where(x => idLoc == Guid.Empty || x.ID == idLoc).Skip((page - 1) * PageNumBer).Take(PageNumBer).ToList();
             GV.DataSource = lstSP;
             GV.DataBind();
         }

@@ -73,6 +73,10 @@ namespace BigSchool
             {
                 checkRong += "- Nhập ngày sinh. <br/>";
             }
+            else if (!DateTime.TryParse(GetNgayThang(txtNgaySinh.Text), out _))
+            {
+                checkRong += "- Ngày sinh theo dạng dd/MM/yyyy, từ năm 1900. <br/>";
+            }
             if (dlGioiTinh.SelectedValue == "")
             {
                 checkRong += "- Nhập giới tính. <br/>";
@@ -230,7 +234,7 @@ namespace BigSchool
                 string kq = CheckXoa(id);
                 if (kq == "")
                 {
-                    _db.tblHocViens.DeleteOnSubmit(nsx);
+                    if (nsx != null) _db.tblHocViens.DeleteOnSubmit(nsx);
                     _db.SubmitChanges();
                     GstGetMess("Xóa thành công.", "");
                     btnNhapMoi_Click(sender, e);
@@ -244,7 +248,7 @@ namespace BigSchool
         }
         private void Search(int page)
         {
-            var list = _db.tblHocViens.Where(x => x.HoTen.Contains(dlHocVienLoc.SelectedValue)).ToList();
+            var list = _db.tblHocViens.Where(x => x.HoTen.Contains(dlHocVienLoc.SelectedValue)).Skip((page - 1) * PageNumBer).Take(PageNumBer).ToList();
             GV.DataSource = list;
             GV.DataBind();
         }

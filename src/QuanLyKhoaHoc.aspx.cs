@@ -62,12 +62,33 @@ namespace BigSchool
             dlGiangVien.DataValueField = "ID";
             dlGiangVien.DataTextField = "HoTen";
             dlGiangVien.DataBind();
-            dlGiangVien.Items.Insert(0, new ListItem("--Chọn bộ phận--"));
+            dlGiangVien.Items.Insert(0, new ListItem("--Chọn bộ phận--", ""));
             dlGiangVien.SelectedIndex = 0;
         }
         protected void btnLuu_Click(object sender, EventArgs e)
         {
             string checkRong = "";
+            if (!DateTime.TryParse(GetNgayThang(txtNgayBatDau.Text), out _))
+            {
+                checkRong += "- Ngày bắt đầu (dd/MM/yyyy). <br/>";
+            }
+            if (!DateTime.TryParse(GetNgayThang(txtNgayKetThuc.Text), out _))
+            {
+                checkRong += "- Ngày kết thúc (dd/MM/yyyy). <br/>";
+            }
+            if (dlGiangVien.SelectedValue == "")
+            {
+                checkRong += "- Giảng viên. <br/>";
+            }
+            if (!decimal.TryParse(txtKinhPhi.Text, out _))
+            {
+                checkRong += "- Kinh phí. <br/>";
+            }
+            if (checkRong != "")
+            {
+                GstGetMess("Bạn phải nhập các trường sau: <br/> " + checkRong, "");
+                return;
+            }
             if (hdID.Value == "")
             {
                 tblKhoaHoc khoahoc = new tblKhoaHoc();
@@ -184,7 +205,7 @@ namespace BigSchool
                 string kq = CheckXoa(id);
                 if (kq == "")
                 {
-                    _db.tblKhoaHocs.DeleteOnSubmit(nsx);
+                    if (nsx != null) _db.tblKhoaHocs.DeleteOnSubmit(nsx);
                     _db.SubmitChanges();
                     GstGetMess("Xóa thành công.", "");
                     btnNhapMoi_Click(sender, e);
@@ -199,7 +220,7 @@ namespace BigSchool
         private void Search(int page)
         {
             var Timkiem = _db.sp_KhoaHoc(dlChuDe.SelectedValue, dlDiaDiem.SelectedValue, dlGiangVienLoc.SelectedValue);
-            GV.DataSource = Timkiem;
+            GV.DataSource = Timkiem.Cast<object>().Skip((page - 1) * PageNumBer).Take(PageNumBer);
             GV.DataBind();
         }
         private void LoadChuDe()

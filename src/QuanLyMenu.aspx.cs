@@ -151,10 +151,11 @@ namespace BigSchool
                     ThongBao("Bạn không thể xóa menu này do đã được sử dụng làm menu cha của menu khác");
                     return;
                 }
-                _db.tblMenus.DeleteOnSubmit(ds);
+                if (ds != null) _db.tblMenus.DeleteOnSubmit(ds);
                 _db.SubmitChanges();
                 ThongBao("Xóa thành công");
                 btnNhapMoi_Click(sender, e);
+                btnFirst_Click(sender, e);
             }
 
         }

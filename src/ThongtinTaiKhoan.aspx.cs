@@ -19,7 +19,7 @@ namespace BigSchool
         private void LoadTD()
         {
            
-            var ds = _db.tblTaiKhoans.Where(x => x.TaiKhoan == Session["IDND"].ToString()).FirstOrDefault();
+            var ds = _db.tblTaiKhoans.Where(x => x.TaiKhoan == Convert.ToString(Session["IDND"])).FirstOrDefault();
             if (ds != null)
             {
                 GVTD.DataSource = _db.sp_SanhsachTheoDoi(ds.IDNguoiDung);
@@ -29,7 +29,7 @@ namespace BigSchool
         private void LoadDK()
         {
 
-            var ds = _db.tblTaiKhoans.Where(x => x.TaiKhoan == Session["IDND"].ToString()).FirstOrDefault();
+            var ds = _db.tblTaiKhoans.Where(x => x.TaiKhoan == Convert.ToString(Session["IDND"])).FirstOrDefault();
             if (ds != null)
             {
                 GVDK.DataSource = _db.sp_SanhsachDangKy(ds.IDNguoiDung);

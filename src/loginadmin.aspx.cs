@@ -38,7 +38,7 @@ namespace BigSchool
             var mk = ConvertMD5(txtPassword.Text);
 
             var item = db.tblTaiKhoans
-                .Where(p => p.TaiKhoan.ToLower() == txtUserName.Text.Trim().ToLower() && p.MatKhau.Equals(mk)).Select(p => new { p.TaiKhoan, p.MatKhau }).FirstOrDefault();
+                .Where(p => p.TaiKhoan.ToLower() == txtUserName.Text.Trim().ToLower() && p.MatKhau.Equals(mk) && p.IDNguoiDung == null).Select(p => new { p.TaiKhoan, p.MatKhau }).FirstOrDefault();
 
             if (item != null)
             {

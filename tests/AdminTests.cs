@@ -22,6 +22,9 @@ namespace BigSchool.Tests
             var b = new Browser().Get("loginadmin.aspx").Post("btnDangNhap", "txtUserName", "admin", "txtPassword", "123456");
             Assert.Contains("alert('Thông tin đăng nhập không chính xác');window.location.href='Login.aspx'", b.Html);
             foreach (var page in AdminPages) Assert.EndsWith("/loginadmin.aspx", b.Get(page).Url);
+            var code = Browser.Unique("HV");
+            AddPerson("QuanLyHocVien.aspx", code, code + " Tên", code + "@bigschool.vn");
+            Assert.EndsWith("/loginadmin.aspx", b.Get("loginadmin.aspx").Post("btnDangNhap", "txtUserName", code, "txtPassword", "123456").Url);
         }
 
         [Fact]
@@ -35,9 +38,11 @@ namespace BigSchool.Tests
             b.Post("btnLuu", "txtTenMenu", name + "Sua");
             Assert.Contains("Cập nhật thành công.", b.Alerts);
             Assert.Contains(name + "Sua", b.Post("btnTimKiem").Text);
+            var other = Browser.Admin().Get("QuanLyMenu.aspx").Post("btnTimKiem", "txtTenMenuLoc", name);
             b.Post("btnXoa");
             Assert.Contains("Xóa thành công", b.Alerts);
-            Assert.Equal(0, b.Post("btnTimKiem").Count("$btnXoa"));
+            Assert.Equal(0, b.Count("$btnXoa"));
+            Assert.Contains("Xóa thành công", other.Post("btnXoa").Alerts);
         }
 
         [Fact]
@@ -94,13 +99,17 @@ namespace BigSchool.Tests
             Assert.DoesNotContain(code, b.Text);
         }
 
-        [Fact]
-        public void PeopleNeedTheirFieldsAndAnEmailOfTheRightForm()
+        [Theory]
+        [InlineData("QuanLyGiangVien.aspx")]
+        [InlineData("QuanLyHocVien.aspx")]
+        public void PeopleNeedTheirFieldsAndAnEmailOfTheRightForm(string page)
         {
-            var b = Browser.Admin().Get("QuanLyGiangVien.aspx").Post("btnLuu", "txtHoTen", "Chỉ có tên");
+            var b = Browser.Admin().Get(page).Post("btnLuu", "txtHoTen", "Chỉ có tên");
             Assert.Contains("Bạn phải nhập các trường sau: <br/> - Nhập ngày sinh. <br/>- Nhập giới tính. <br/>- Email. <br/>- Điện thoại <br/>- Địa chỉ thường trú", b.Alerts);
             b.Post("btnLuu", "txtNgaySinh", "01/02/1990", "dlGioiTinh", "0", "txtEmail", "khong-phai-email", "txtDienThoai", "1", "txtDiaChi", "HN");
             Assert.Contains("Định dạng email không đúng", b.Alerts);
+            b.Post("btnLuu", "txtNgaySinh", "31/02/1990", "txtEmail", "a@bigschool.vn");
+            Assert.Contains("Bạn phải nhập các trường sau: <br/> - Ngày sinh theo dạng dd/MM/yyyy, từ năm 1900. <br/>", b.Alerts);
             Assert.DoesNotContain("<td>Chỉ có tên</td>", b.Post("btnTimKiem").Text);
         }
 
@@ -120,6 +129,8 @@ namespace BigSchool.Tests
             var topic = Browser.Unique("Khóa ");
             var b = AddCourse(topic, Browser.Unique("Thầy "));
             Assert.Contains(topic, b.Text);
+            b.Post("btnLuu", "txtChuDe", "Thiếu");
+            Assert.Contains("Bạn phải nhập các trường sau: <br/> - Ngày bắt đầu (dd/MM/yyyy). <br/>- Ngày kết thúc (dd/MM/yyyy). <br/>- Giảng viên. <br/>- Kinh phí. <br/>", b.Alerts);
             b.Get("QuanLyKhoaHoc.aspx").Post("btnTimKiem", "dlChuDe", topic).Post("btnSua");
             Assert.Equal("01/03/2027", b.Field("txtNgayBatDau"));
             b.Post("btnLuu", "txtKinhPhi", "2500000");

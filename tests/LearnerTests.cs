@@ -68,6 +68,7 @@ namespace BigSchool.Tests
         [Fact]
         public void TheAccountPageListsRegistrationsAndFollowsAndCancelsThem()
         {
+            Assert.Contains("Khóa học đã đăng ký", new Browser().Get("ThongtinTaiKhoan.aspx").Text);
             var b = SignIn(new Browser());
             OpenCourse(b).Post("btnDangKy");
             b.Get("TheoDoiGiangVien.aspx").Post("btnTimKiem", "dlGiangVien", lecturer).Post("btnTheoDoi");

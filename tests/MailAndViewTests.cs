@@ -29,8 +29,8 @@ namespace BigSchool.Tests
             var body = Encoding.UTF8.GetString(Convert.FromBase64String(mail.Substring(mail.IndexOf("\r\n\r\n") + 4).Trim()));
             var password = Regex.Match(body, "Mật khẩu mới: (\\w+)").Groups[1].Value;
             Assert.Contains("Tài khoản: " + code, body);
-            Assert.Contains("Thông tin đăng nhập không chính xác", b.Post("btnDangNhap", "txtUserName", code, "txtPassword", "123456").Alerts);
-            Assert.EndsWith("/TrangChuAdmin.aspx", b.Get("loginadmin.aspx").Post("btnDangNhap", "txtUserName", code, "txtPassword", password).Url);
+            Assert.Contains("Thông tin đăng nhập không chính xác", b.Get("Login.aspx").Post("btnDangNhap", "txtUserName", code, "txtPassword", "123456").Alerts);
+            Assert.EndsWith("/TrangChu.aspx", b.Post("btnDangNhap", "txtUserName", code, "txtPassword", password).Url);
         }
 
         [Fact]
