@@ -23,7 +23,7 @@ namespace BigSchool
             }
             else
             {
-                ScriptManager.RegisterClientScriptBlock((Page)this, this.GetType(), " ", "alert('Thông tin đăng nhập không chính xác')", true);
+                ScriptManager.RegisterClientScriptBlock(this, this.GetType(), " ", "alert('Thông tin đăng nhập không chính xác')", true);
             }
         }
     }

@@ -175,9 +175,9 @@ namespace BigSchool
         private void GstGetMess(string gstMess, string gstLink)
         {
             if (gstLink == "")
-                ScriptManager.RegisterClientScriptBlock((Page)this, this.GetType(), " ", "alert('" + gstMess + "')", true);
+                ScriptManager.RegisterClientScriptBlock(this, this.GetType(), " ", "alert('" + gstMess + "')", true);
             else
-                ScriptManager.RegisterClientScriptBlock((Page)this, this.GetType(), " ", "alert('" + gstMess + "');window.location.href='" + gstLink + "'", true);
+                ScriptManager.RegisterClientScriptBlock(this, this.GetType(), " ", "alert('" + gstMess + "');window.location.href='" + gstLink + "'", true);
 
         }
 

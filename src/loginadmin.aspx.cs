@@ -55,9 +55,9 @@ namespace BigSchool
         private void gstGetMess(string gstMess, string gstLink)
         {
             if (gstLink == "")
-                ScriptManager.RegisterClientScriptBlock((Page)this, this.GetType(), " ", "alert('" + gstMess + "')", true);
+                ScriptManager.RegisterClientScriptBlock(this, this.GetType(), " ", "alert('" + gstMess + "')", true);
             else
-                ScriptManager.RegisterClientScriptBlock((Page)this, this.GetType(), " ", "alert('" + gstMess + "');window.location.href='" + gstLink + "'", true);
+                ScriptManager.RegisterClientScriptBlock(this, this.GetType(), " ", "alert('" + gstMess + "');window.location.href='" + gstLink + "'", true);
 
         }
         private string cha = "Hệ thống";
