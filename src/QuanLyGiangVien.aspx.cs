@@ -12,7 +12,7 @@ namespace BigSchool
     public partial class QuanLyGiangVien : System.Web.UI.Page
     {
         BigSchoolDBDataContext _db = new BigSchoolDBDataContext();
-        int PageNumBer = 10;
+        int PageSize = 10;
         int CurrentPage = 1;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -265,15 +265,15 @@ namespace BigSchool
         private void Search(int page)
         {
             var idLoc = GetDrop(dlGiangVienLoc);
-            var lstSP = _db.tblGiangViens.Where(x => idLoc == Guid.Empty || x.ID == idLoc).Skip((page - 1) * PageNumBer).Take(PageNumBer).ToList();
-            GV.DataSource = lstSP;
+            var lstGiangVien = _db.tblGiangViens.Where(x => idLoc == Guid.Empty || x.ID == idLoc).Skip((page - 1) * PageSize).Take(PageSize).ToList();
+            GV.DataSource = lstGiangVien;
             GV.DataBind();
         }
 
         private void LoadGiangVienLoc()
         {
-            var lstTacGia = _db.tblGiangViens.Select(x => x).Distinct();
-            dlGiangVienLoc.DataSource = lstTacGia;
+            var lstGiangVien = _db.tblGiangViens.Select(x => x).Distinct();
+            dlGiangVienLoc.DataSource = lstGiangVien;
             dlGiangVienLoc.DataValueField = "ID";
             dlGiangVienLoc.DataTextField = "HoTen";
             dlGiangVienLoc.DataBind();

@@ -11,7 +11,7 @@ namespace BigSchool
     public partial class QuanLyHocVien : System.Web.UI.Page
     {
         private BigSchoolDBDataContext _db = new BigSchoolDBDataContext();
-        private int PageNumBer = 10;
+        private int PageSize = 10;
         private int CurrentPage = 1;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -211,16 +211,16 @@ namespace BigSchool
                 if (kq == "")
                 {
                     hdID.Value = id;
-                    var nhasx = _db.tblHocViens.Where(x => x.ID == new Guid(id)).FirstOrDefault();
-                    if (nhasx != null)
+                    var hocvien = _db.tblHocViens.Where(x => x.ID == new Guid(id)).FirstOrDefault();
+                    if (hocvien != null)
                     {
-                        txtHoTen.Text = nhasx.HoTen;
-                        txtNgaySinh.Text = nhasx.NgaySinh.Value.ToString("dd/MM/yyyy");
-                        dlGioiTinh.SelectedValue = nhasx.GioiTinh.ToString();
-                        txtDiaChi.Text = nhasx.DiaChi;
-                        txtEmail.Text = nhasx.Email;
-                        txtDienThoai.Text = nhasx.DienThoai;
-                        txtMaHocVien.Text = nhasx.MaHocVien;
+                        txtHoTen.Text = hocvien.HoTen;
+                        txtNgaySinh.Text = hocvien.NgaySinh.Value.ToString("dd/MM/yyyy");
+                        dlGioiTinh.SelectedValue = hocvien.GioiTinh.ToString();
+                        txtDiaChi.Text = hocvien.DiaChi;
+                        txtEmail.Text = hocvien.Email;
+                        txtDienThoai.Text = hocvien.DienThoai;
+                        txtMaHocVien.Text = hocvien.MaHocVien;
                     }
                 }
                 else
@@ -230,11 +230,11 @@ namespace BigSchool
             }
             else if (e.CommandName.Equals("del"))
             {
-                var nsx = _db.tblHocViens.Where(x => x.ID == new Guid(id)).FirstOrDefault();
+                var hocvien = _db.tblHocViens.Where(x => x.ID == new Guid(id)).FirstOrDefault();
                 string kq = CheckXoa(id);
                 if (kq == "")
                 {
-                    if (nsx != null) _db.tblHocViens.DeleteOnSubmit(nsx);
+                    if (hocvien != null) _db.tblHocViens.DeleteOnSubmit(hocvien);
                     _db.SubmitChanges();
                     GstGetMess("Xóa thành công.", "");
                     btnNhapMoi_Click(sender, e);
@@ -248,7 +248,7 @@ namespace BigSchool
         }
         private void Search(int page)
         {
-            var list = _db.tblHocViens.Where(x => x.HoTen.Contains(dlHocVienLoc.SelectedValue)).Skip((page - 1) * PageNumBer).Take(PageNumBer).ToList();
+            var list = _db.tblHocViens.Where(x => x.HoTen.Contains(dlHocVienLoc.SelectedValue)).Skip((page - 1) * PageSize).Take(PageSize).ToList();
             GV.DataSource = list;
             GV.DataBind();
         }

@@ -10,7 +10,7 @@ namespace BigSchool
     public partial class QuanLyKhoaHoc : System.Web.UI.Page
     {
         private BigSchoolDBDataContext _db = new BigSchoolDBDataContext();
-        private int PageNumBer = 10;
+        private int PageSize = 10;
         private int CurrentPage = 1;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -27,7 +27,7 @@ namespace BigSchool
                 Loadgiangvien();
                 LoadChuDe();
                 LoadDiaDiem();
-                LoadGiangVien();
+                LoadGiangVienLoc();
             }
         }
         private Guid GetDrop(DropDownList dl)
@@ -181,17 +181,17 @@ namespace BigSchool
                 if (kq == "")
                 {
                     hdID.Value = id;
-                    var nhasx = _db.tblKhoaHocs.Where(x => x.ID == new Guid(id)).FirstOrDefault();
-                    if (nhasx != null)
+                    var khoahoc = _db.tblKhoaHocs.Where(x => x.ID == new Guid(id)).FirstOrDefault();
+                    if (khoahoc != null)
                     {
-                        txtChuDe.Text = nhasx.ChuDe;
-                        txtNgayBatDau.Text = nhasx.TuNgay.Value.ToString("dd/MM/yyyy");
-                        txtNgayKetThuc.Text = nhasx.DenNgay.Value.ToString("dd/MM/yyyy");
+                        txtChuDe.Text = khoahoc.ChuDe;
+                        txtNgayBatDau.Text = khoahoc.TuNgay.Value.ToString("dd/MM/yyyy");
+                        txtNgayKetThuc.Text = khoahoc.DenNgay.Value.ToString("dd/MM/yyyy");
                         Loadgiangvien();
-                        dlGiangVien.SelectedValue = nhasx.IDGiangVien.ToString();
-                        txtDiaDiem.Text = nhasx.DiaDiem;
-                        txtNoiDung.Text = nhasx.NoiDung;
-                        txtKinhPhi.Text = nhasx.KinhPhi.ToString();
+                        dlGiangVien.SelectedValue = khoahoc.IDGiangVien.ToString();
+                        txtDiaDiem.Text = khoahoc.DiaDiem;
+                        txtNoiDung.Text = khoahoc.NoiDung;
+                        txtKinhPhi.Text = khoahoc.KinhPhi.ToString();
                     }
                 }
                 else
@@ -201,11 +201,11 @@ namespace BigSchool
             }
             else if (e.CommandName.Equals("del"))
             {
-                var nsx = _db.tblKhoaHocs.Where(x => x.ID == new Guid(id)).FirstOrDefault();
+                var khoahoc = _db.tblKhoaHocs.Where(x => x.ID == new Guid(id)).FirstOrDefault();
                 string kq = CheckXoa(id);
                 if (kq == "")
                 {
-                    if (nsx != null) _db.tblKhoaHocs.DeleteOnSubmit(nsx);
+                    if (khoahoc != null) _db.tblKhoaHocs.DeleteOnSubmit(khoahoc);
                     _db.SubmitChanges();
                     GstGetMess("Xóa thành công.", "");
                     btnNhapMoi_Click(sender, e);
@@ -220,7 +220,7 @@ namespace BigSchool
         private void Search(int page)
         {
             var Timkiem = _db.sp_KhoaHoc(dlChuDe.SelectedValue, dlDiaDiem.SelectedValue, dlGiangVienLoc.SelectedValue);
-            GV.DataSource = Timkiem.Cast<object>().Skip((page - 1) * PageNumBer).Take(PageNumBer);
+            GV.DataSource = Timkiem.Cast<object>().Skip((page - 1) * PageSize).Take(PageSize);
             GV.DataBind();
         }
         private void LoadChuDe()
@@ -243,10 +243,10 @@ namespace BigSchool
             dlDiaDiem.Items.Insert(0, new ListItem("--Chọn địa điểm--", ""));
             dlDiaDiem.SelectedIndex = 0;
         }
-        private void LoadGiangVien()
+        private void LoadGiangVienLoc()
         {
-            var nhacc = _db.tblKhoaHocs.Join(_db.tblGiangViens, x => x.IDGiangVien, p => p.ID, (x, p) => p).OrderBy(x => x.HoTen).Distinct();
-            dlGiangVienLoc.DataSource = nhacc;
+            var giangvien = _db.tblKhoaHocs.Join(_db.tblGiangViens, x => x.IDGiangVien, p => p.ID, (x, p) => p).OrderBy(x => x.HoTen).Distinct();
+            dlGiangVienLoc.DataSource = giangvien;
             dlGiangVienLoc.DataValueField = "HoTen";
             dlGiangVienLoc.DataTextField = "HoTen";
             dlGiangVienLoc.DataBind();

@@ -10,7 +10,7 @@ namespace BigSchool
     {
         private int CurrentPage = 1;
         BigSchoolDBDataContext _db = new BigSchoolDBDataContext();
-        int PageNumBer = 10;
+        int PageSize = 10;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(Convert.ToString(System.Web.HttpContext.Current.Session["IDND-Admin"])))
@@ -167,7 +167,7 @@ namespace BigSchool
         }
         private void Search(int page)
         {
-            var ds = _db.sp_Menu_Loadgrid(txtTenMenuLoc.Text, page, PageNumBer);
+            var ds = _db.sp_Menu_Loadgrid(txtTenMenuLoc.Text, page, PageSize);
 
             GV.DataSource = ds;
             GV.DataBind();

@@ -18,15 +18,15 @@ namespace BigSchool
 
         private void LoadGiangVien()
         {
-            var dsLop = _db.tblGiangViens.Where(x => x.HoTen.Contains(dlGiangVien.SelectedValue)).OrderBy(x => x.HoTen).ToList();
-            GV.DataSource = dsLop;
+            var dsGiangVien = _db.tblGiangViens.Where(x => x.HoTen.Contains(dlGiangVien.SelectedValue)).OrderBy(x => x.HoTen).ToList();
+            GV.DataSource = dsGiangVien;
             GV.DataBind();
 
         }
         private void LoadGiangVienLoc()
         {
-            var dsLop = _db.tblGiangViens.OrderBy(x => x.HoTen).Distinct().ToList();
-            dlGiangVien.DataSource = dsLop;
+            var dsGiangVien = _db.tblGiangViens.OrderBy(x => x.HoTen).Distinct().ToList();
+            dlGiangVien.DataSource = dsGiangVien;
             dlGiangVien.DataValueField = "HoTen";
             dlGiangVien.DataTextField = "HoTen";
             dlGiangVien.DataBind();
