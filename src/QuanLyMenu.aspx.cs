@@ -77,28 +77,28 @@ namespace BigSchool
             {
                 if (hdID.Value == "")
                 {
-                    tblMenu nd = new tblMenu();
-                    nd.TenMenu = txtTenMenu.Text;
-                    nd.ParentID = dlParentID.SelectedValue != ""? int.Parse(dlParentID.SelectedValue) : (int?)null;
-                    nd.Link = txtLink.Text == "" ? "#" : txtLink.Text;
-                    nd.ViTri = double.Parse(txtViTri.Text);                   
-                    nd.TrangThai = ckTrangThai.Checked ? 2 : 1;
+                    tblMenu menu = new tblMenu();
+                    menu.TenMenu = txtTenMenu.Text;
+                    menu.ParentID = dlParentID.SelectedValue != ""? int.Parse(dlParentID.SelectedValue) : (int?)null;
+                    menu.Link = txtLink.Text == "" ? "#" : txtLink.Text;
+                    menu.ViTri = double.Parse(txtViTri.Text);                   
+                    menu.TrangThai = ckTrangThai.Checked ? 2 : 1;
 
-                    _db.tblMenus.InsertOnSubmit(nd);
+                    _db.tblMenus.InsertOnSubmit(menu);
                     _db.SubmitChanges();
                     ThongBao("Thêm thành công.");
                     btnNhapMoi_Click(sender, e);
                 }
                 else
                 {
-                    var dsnd = _db.tblMenus.Where(x => x.ID == int.Parse(hdID.Value)).FirstOrDefault();
-                    if (dsnd != null)
+                    var menu = _db.tblMenus.Where(x => x.ID == int.Parse(hdID.Value)).FirstOrDefault();
+                    if (menu != null)
                     {
-                        dsnd.TenMenu = txtTenMenu.Text;
-                        dsnd.ParentID = dlParentID.SelectedValue != "" ? int.Parse(dlParentID.SelectedValue) : (int?)null;
-                        dsnd.Link = txtLink.Text == "" ? "#" : txtLink.Text;
-                        dsnd.TrangThai = ckTrangThai.Checked ? 2 : 1;                        
-                        dsnd.ViTri = double.Parse(txtViTri.Text);
+                        menu.TenMenu = txtTenMenu.Text;
+                        menu.ParentID = dlParentID.SelectedValue != "" ? int.Parse(dlParentID.SelectedValue) : (int?)null;
+                        menu.Link = txtLink.Text == "" ? "#" : txtLink.Text;
+                        menu.TrangThai = ckTrangThai.Checked ? 2 : 1;                        
+                        menu.ViTri = double.Parse(txtViTri.Text);
                         _db.SubmitChanges();
                         ThongBao("Cập nhật thành công.");
                         btnNhapMoi_Click(sender, e);

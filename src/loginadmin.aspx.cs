@@ -48,11 +48,11 @@ namespace BigSchool
             }
             else
             {
-                gstGetMess("Thông tin đăng nhập không chính xác", "Login.aspx");
+                GstGetMess("Thông tin đăng nhập không chính xác", "Login.aspx");
             }
 
         }
-        private void gstGetMess(string gstMess, string gstLink)
+        private void GstGetMess(string gstMess, string gstLink)
         {
             if (gstLink == "")
                 ScriptManager.RegisterClientScriptBlock(this, this.GetType(), " ", "alert('" + gstMess + "')", true);
@@ -82,7 +82,7 @@ namespace BigSchool
                 .Where(p => db.tblGiangViens.Any(x => x.ID == p.IDNguoiDung && x.Email == email) || db.tblHocViens.Any(x => x.ID == p.IDNguoiDung && x.Email == email)).FirstOrDefault();
             if (item == null)
             {
-                gstGetMess("Không có tài khoản nào dùng email này", "");
+                GstGetMess("Không có tài khoản nào dùng email này", "");
                 return;
             }
             var mk = RandomString(8);
@@ -94,7 +94,7 @@ namespace BigSchool
             client.DeliveryMethod = smtp.DeliveryMethod;
             client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
             client.Send(smtp.From, email, subject, "Tài khoản: " + item.TaiKhoan + "\nMật khẩu mới: " + mk);
-            gstGetMess("Mật khẩu mới đã được gửi tới email của bạn", "");
+            GstGetMess("Mật khẩu mới đã được gửi tới email của bạn", "");
         }
         public string ConvertMD5(string originalPassword)
         {

@@ -85,13 +85,13 @@ namespace BigSchool
                     return;
                 }
                 //Nếu không thì đăng ký
-                        tblDangKy cn = new tblDangKy();
-                        cn.ID = Guid.NewGuid();
-                        cn.IDKhoaHoc = id;
-                        cn.IDHocVien = nd.IDNguoiDung;
-                        cn.NgayTao = DateTime.Now;
+                        tblDangKy dangky = new tblDangKy();
+                        dangky.ID = Guid.NewGuid();
+                        dangky.IDKhoaHoc = id;
+                        dangky.IDHocVien = nd.IDNguoiDung;
+                        dangky.NgayTao = DateTime.Now;
 
-                _db.tblDangKies.InsertOnSubmit(cn);
+                _db.tblDangKies.InsertOnSubmit(dangky);
                         _db.SubmitChanges();
                 // thông báo đăng ký thành công
                  GstGetMess("Đăng ký thành công","");
