@@ -242,12 +242,12 @@ namespace BigSchool
             }
             else if (e.CommandName.Equals("del"))
             {
-                var tt = _db.tblGiangViens.Where(x => x.ID == new Guid(id)).FirstOrDefault();
+                var giangvien = _db.tblGiangViens.Where(x => x.ID == new Guid(id)).FirstOrDefault();
 
                 string check = CheckXoa(id);
                 if (check =="")
                 {
-                    if (tt != null) _db.tblGiangViens.DeleteOnSubmit(tt);
+                    if (giangvien != null) _db.tblGiangViens.DeleteOnSubmit(giangvien);
                     _db.SubmitChanges();
                     GstGetMess("Xóa thành công.", "");
                     btnNhapMoi_Click(sender, e);
